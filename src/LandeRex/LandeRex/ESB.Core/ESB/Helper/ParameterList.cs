@@ -1,0 +1,6 @@
+namespace LandeRex.Helper
+{
+    public class ParameterList : GHSoft.Collections.SerializableDictionary<string, object>
+    {
+    }
+}
