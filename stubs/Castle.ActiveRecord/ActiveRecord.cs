@@ -73,10 +73,11 @@ namespace Castle.ActiveRecord
             m_ConnectionString = connectionString;
             foreach (Type type in types)
             {
+                string key = Key(type).Key;
                 Execute(string.Format("CREATE TABLE IF NOT EXISTS {0} ({1})"
                     , Table(type)
-                    , string.Join(", ", Columns(type).Select(column => column.Key == Key(type).Key
-                        ? column.Key + " INTEGER PRIMARY KEY AUTOINCREMENT" : column.Key)))
+                    , string.Join(", ", Columns(type).Keys.Select(column => column == key
+                        ? column + " INTEGER PRIMARY KEY AUTOINCREMENT" : column)))
                     , null);
             }
         }
