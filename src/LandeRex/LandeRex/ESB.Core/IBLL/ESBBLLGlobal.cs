@@ -47,7 +47,7 @@ namespace LandeRex.IBLL
                 return ESBBLLGlobal.m_ParameterBLL;
             }
         }
-        private static IFolderHelperBLL m_FolderInfoBLL = null;
+        private static IFolderHelperBLL m_FolderHelperBLL = null;
         /// <summary>
         /// 文件夹管理业务逻辑服务类.
         /// </summary>
@@ -55,15 +55,15 @@ namespace LandeRex.IBLL
         {
             get
             {
-                if (ESBBLLGlobal.m_FolderInfoBLL == null
+                if (ESBBLLGlobal.m_FolderHelperBLL == null
                     && Container != null)
                 {
                     System.Threading.Interlocked.CompareExchange<IFolderHelperBLL>(
-                        ref ESBBLLGlobal.m_FolderInfoBLL
+                        ref ESBBLLGlobal.m_FolderHelperBLL
                         , ESBBLLGlobal.Container.Resolve<IFolderHelperBLL>()
                         , null);
                 }
-                return ESBBLLGlobal.m_FolderInfoBLL;
+                return ESBBLLGlobal.m_FolderHelperBLL;
             }
         }
         #endregion
