@@ -11,7 +11,7 @@ namespace LandeRex.DTO
     /// </summary>
     public class SystemInfoDTO : BaseDTO
     {
-        #region Propertity Defines
+        #region Property Defines
         private string m_Name;
         /// <summary>
         /// 名称.
