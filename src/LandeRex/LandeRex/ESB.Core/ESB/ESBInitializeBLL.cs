@@ -13,10 +13,8 @@ namespace LandeRex.BLL
     {
         public override bool Initialize(params object[] args)
         {
-            bool result = false;
             ActiveRecordStarter.Initialize((string)args[0], typeof(SystemInfo), typeof(GHSoft.Model.Entity.GHParameter));
-            result = true;
-            return result;
+            return true;
         }
     }
 }
